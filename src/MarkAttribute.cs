@@ -1,0 +1,31 @@
+using System;
+
+using System.Windows.Forms;
+
+using AngleSharp;
+
+using Mapster;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+using Obsalin.Plugins.Core;
+
+using Serenity.Services;
+
+
+using Sunny.UI;
+using Sunny.UI.Win32;
+
+using WebView2.DevTools.Dom;
+
+/// <summary>
+/// With no AttributeUsage, the defaults apply: any target, one per target, inherited.
+/// </summary>
+class MarkAttribute : Attribute
+{
+    public MarkAttribute(string text)
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class UsedcarsCoMwUser
+    {
+        public UsedcarsCoMwUserData data { get; set; } 
+    }
+}
