@@ -9,13 +9,10 @@ using Mapster;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
-using Obsalin.Plugins.Core;
 
-using Serenity.Services;
 
 
 using Sunny.UI;
-using Sunny.UI.Win32;
 
 using WebView2.DevTools.Dom;
 

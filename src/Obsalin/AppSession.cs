@@ -1,5 +1,4 @@
 using Obsalin.Shared;
-using SunnyUI;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -19,5 +19,14 @@ namespace Obsalin
         public int IntervalDetailMax { get; set; } = 5;
 
         public string FilterUrls { get; set; } = "pSERT(SERT 泛微(\"SERT 点业;bix; name:(SERT UTF-8FilterUrls)";
+
+        // Selectors and markers of the detail page, read by StartScrape
+        public string PhoneScript { get; set; } = "";
+        public string DetailDataExpect { get; set; } = "";
+        public string CityScript { get; set; } = "";
+        public string CityDbExpect { get; set; } = "";
+        public string CityDbExpectEnd { get; set; } = "";
+        public string PhoneButtonScript { get; set; } = "";
+        public string DetailPhoneScript { get; set; } = "";
     }
 }

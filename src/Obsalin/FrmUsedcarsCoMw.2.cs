@@ -7,11 +7,8 @@ using Mapster;
 using Newtonsoft.Json;
 using Obsalin.Shared;
 using Obsalin.Shared.Help;
-using Serenity;
 using Sunny.UI;
 using WebView2.DevTools.Dom;
-using WebView2.DevTools.Dom.Input;
-using Z.ExtensionMethods;
 
 namespace Obsalin
 {

@@ -1,7 +1,5 @@
-using Obsalin.Plugins.Core;
 
 using Sunny.UI;
-using Sunny.UI.Win32;
 
 
 using System.Windows.Forms;
