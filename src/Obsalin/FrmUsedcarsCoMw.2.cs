@@ -179,7 +179,7 @@ namespace Obsalin
                             step = 26;
                             Session.Targets.RemoveAll(x => x.Url == item.Url);
                             Result.AddData(item);
-                            Session.LastUpdate = DateTime.Now;
+                            Session.LastUpdate = DateTime.UtcNow;
                             SaveSession(false);
 
                             ((dynamic)FrmMenu).FatherAddCount(Account, Result.Datas.Count.ToString());
@@ -212,7 +212,7 @@ namespace Obsalin
 
                 Session.LastProcess = Sunny.UI.BaseConfig<CT>.Current.Completed;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
 
                 step = 24;
