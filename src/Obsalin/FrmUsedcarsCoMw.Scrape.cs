@@ -12,7 +12,7 @@ using WebView2.DevTools.Dom;
 
 namespace Obsalin
 {
-    public partial class FrmUsedcarsCoMw : global::Obsalin.FrmWithCallBack
+    public partial class FrmUsedcarsCoMw : FrmWithCallBack
     {
         #region 爬虫
 
@@ -24,7 +24,7 @@ namespace Obsalin
         {
             int step = 0;
 
-            Session.LastProcess = $"准备开始";
+            Session.LastProcess = "准备开始";
 
             string lastUrl = "";
 
@@ -51,7 +51,7 @@ namespace Obsalin
                     index = index + 1;
 
                     lastUrl = item.Url;
-                    AddLog($"匹配[{Sunny.UI.BaseConfig<CT>.Current.GetDetail}]:[{index}/{total}],{item.Name}");
+                    AddLog($"匹配[{CT.Current.GetDetail}]:[{index}/{total}],{item.Name}");
 
                     await Browser.NavigateAndWaitAsync(item.Url, 30000);
                     await Task.Delay(500);
@@ -61,10 +61,10 @@ namespace Obsalin
                         return;
 
                     step = 4;
-                    var notFound = await (Driver).FindElementSafe(Session.Cfg.PhoneScript, true);
+                    var notFound = await Driver.FindElementSafe(Session.Cfg.PhoneScript, true);
                     if (notFound != null)
                     {
-                        AddLog($"[{step}],{item.Url},{Sunny.UI.BaseConfig<CT>.Current.DetailDataNotFound}");
+                        AddLog($"[{step}],{item.Url},{CT.Current.DetailDataNotFound}");
 
                         Session.Targets.RemoveAll(x => x.Url == item.Url);
                     }
@@ -73,7 +73,7 @@ namespace Obsalin
                         step = 5;
                         item.Name = "";
                         step = 9;
-                        var cityElement = await (Driver).WaitElementSafe(Session.Cfg.DetailDataExpect, true, 30000);
+                        var cityElement = await Driver.WaitElementSafe(Session.Cfg.DetailDataExpect, true, 30000);
                         if (cityElement != null)
                         {
                             item.City = StringHelper.GetBetween(await cityElement.EvaluateFunctionAsync<string>(Session.Cfg.CityScript, cityElement),Session.Cfg.CityDbExpect,Session.Cfg.CityDbExpectEnd);
@@ -81,12 +81,12 @@ namespace Obsalin
                         }
 
                         step = 10;
-                        var phoneButton = await (Driver).FindElementSafe(Session.Cfg.PhoneButtonScript, true);
+                        var phoneButton = await Driver.FindElementSafe(Session.Cfg.PhoneButtonScript, true);
                         if (phoneButton != null)
                         {
                             await phoneButton.ClickAsync();
                             await Task.Delay(3000);
-                            var phoneElement = await (Driver).FindElementSafe(Session.Cfg.DetailPhoneScript, true);
+                            var phoneElement = await Driver.FindElementSafe(Session.Cfg.DetailPhoneScript, true);
                             if (phoneElement != null)
                             {
                                 item.Phone = await phoneElement.GetInnerTextAsync();
@@ -170,7 +170,7 @@ namespace Obsalin
 
                         if (duplicate != null)
                         {
-                            AddLog($"[{step}],{item.Url},{Sunny.UI.BaseConfig<CT>.Current.DuplicateData}",
+                            AddLog($"[{step}],{item.Url},{CT.Current.DuplicateData}",
                                 "");
                             Session.Targets.RemoveAll(x => x.Url == item.Url);
                         }
@@ -210,7 +210,7 @@ namespace Obsalin
                 StopScrape();
                 timerSaveSetting.Enabled = false;
 
-                Session.LastProcess = Sunny.UI.BaseConfig<CT>.Current.Completed;
+                Session.LastProcess = CT.Current.Completed;
 
                 Session.LastUpdate = DateTime.UtcNow;
                 SaveSession(false);
@@ -218,8 +218,7 @@ namespace Obsalin
                 step = 24;
                 int timeout = 10000;
                 int retry = 0;
-                while (retry < timeout / 100 && Convert.ToInt32(Result.Datas
-                    .Where(x => x.Progres < 2).ToList().Count) > 0)
+                while (retry < timeout / 100 && Result.Datas.Any(x => x.Progres < 2))
                 {
                     await Task.Delay(100);
                     retry++;
@@ -228,9 +227,9 @@ namespace Obsalin
                 step = 25;
                 Browser.WebView.CoreWebView2.Navigate(lastUrl);
 
-                string message = Sunny.UI.BaseConfig<CT>.Current.Completed.Replace("<tool-name>", ToolName);
-                AddLog($"{message}");
-                ShowSuccessDialog($"{message}", true);
+                string message = CT.Current.Completed.Replace("<tool-name>", ToolName);
+                AddLog(message);
+                ShowSuccessDialog(message, true);
             }
             catch (Exception ex)
             {

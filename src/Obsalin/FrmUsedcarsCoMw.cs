@@ -140,7 +140,7 @@ namespace Obsalin
 				Session.IsProcessing = true;
 
 				Session.IsStopScroll = true;
-				BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Stop;
+				BtnProses.Text = CT.Current.Stop;
 				BtnProses.Enabled = true;
 				timerSaveSetting.Enabled = true;
 				timerSaveToDb.Enabled = true;
@@ -190,7 +190,7 @@ namespace Obsalin
 			BtnOtherOptions.Enabled = true;
 			BtnActions.Enabled = true;
 
-			BtnProses.Text = Sunny.UI.BaseConfig<CT>.Current.Start;
+			BtnProses.Text = CT.Current.Start;
 			BtnProses.Enabled = true;
 
 			Progres.Visible = false;
